@@ -263,9 +263,7 @@ public class DialogueReader : MonoBehaviour
 			int startPoint = 0;
 			int endPoint = 0;
 
-			// The last character is never checked for markup; the closing call after the loop
-			// takes it as text.
-			for(int j=0; j<rows[i].Length-1; j++)
+			for(int j=0; j<rows[i].Length; j++)
 			{
 				switch(rows[i][j])
 				{
