@@ -46,7 +46,9 @@ public static class Scenes
 		Sound(Picture(radio, "radio"), "radio tune", 300);
 		radio.AddComponent<Radio>();
 
-		Picture(Make("Scenery", new Vector3(-3, 1.5f, 0)), "snowy forest").AddComponent<ScrollingTexture>();
+		GameObject window = Picture(Make("Window", new Vector3(-3, 1.5f, 0)), "snowy forest");
+		window.AddComponent<BoxCollider>().size = new Vector3(0.2f, 2, 4);
+		window.AddComponent<ScrollingTexture>();
 		GameObject passing = Make("PassingLight", new Vector3(-3.5f, 2, -10));
 		passing.AddComponent<Light>();
 		MovingLights moving = passing.AddComponent<MovingLights>();
