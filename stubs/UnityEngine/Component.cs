@@ -1,5 +1,4 @@
 // Plain stand-in for the Unity engine, not the engine itself: Component, Behaviour and MonoBehaviour, the base of every script.
-using System;
 using System.Collections;
 
 namespace UnityEngine
@@ -9,7 +8,7 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public string tag { get { return gameObject.tag; } }
 
 		public AudioSource audio { get { return gameObject.audio; } }
 		public Renderer renderer { get { return gameObject.renderer; } }
@@ -20,16 +19,6 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : Component
 		{
 			return gameObject.GetComponent<T>();
-		}
-
-		public Component GetComponent(Type type)
-		{
-			return gameObject.GetComponent(type);
-		}
-
-		public T GetComponentInChildren<T>() where T : Component
-		{
-			return gameObject.GetComponentInChildren<T>();
 		}
 
 		public void SendMessage(string methodName)
