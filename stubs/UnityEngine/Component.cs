@@ -40,7 +40,7 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time)
 		{
-			Engine.Schedule(new Engine.Pending { owner = this, method = methodName, due = Time.time + time });
+			Engine.pending.Add(new Engine.Pending { owner = this, method = methodName, due = Time.time + time });
 		}
 
 		public void CancelInvoke(string methodName)

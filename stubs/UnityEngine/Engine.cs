@@ -120,14 +120,9 @@ namespace UnityEngine
 				AwakeTree(g.transform.GetChild(i).gameObject);
 		}
 
-		internal static void Schedule(Pending entry)
-		{
-			pending.Add(entry);
-		}
-
 		internal static void Destroy(Object target, float delay)
 		{
-			Schedule(new Pending { target = target, due = Time.time + delay });
+			pending.Add(new Pending { target = target, due = Time.time + delay });
 		}
 
 		internal static void Step(MonoBehaviour owner, IEnumerator routine)
@@ -135,7 +130,7 @@ namespace UnityEngine
 			if (routine.MoveNext())
 			{
 				WaitForSeconds wait = routine.Current as WaitForSeconds;
-				Schedule(new Pending { owner = owner, routine = routine, due = Time.time + (wait == null ? 0 : wait.seconds) });
+				pending.Add(new Pending { owner = owner, routine = routine, due = Time.time + (wait == null ? 0 : wait.seconds) });
 			}
 		}
 
