@@ -59,7 +59,7 @@ public class Head : MonoBehaviour
 		Quaternion yQuaternion = Quaternion.AngleAxis (rotationY, -Vector3.right);
 		
 		body.localRotation = originalRotation * xQuaternion;
-		transform.localRotation = originalRotation * yQuaternion;
+		transform.localRotation = (body == transform ? body.localRotation : originalRotation) * yQuaternion;
 	}
 	#endregion /Unity functions
 

@@ -48,6 +48,11 @@ public class JobTests
 		Assert.Equal("(1.00, 0.00, 0.00)", Game.One("Player(Clone)").transform.forward.ToString());
 		Game.Play("mouse 0 30");
 		Assert.Equal(Math.Sin(85 * Math.PI / 180), Game.One("Camera").transform.forward.y, 3);
+		// A head with no body attached turns and tilts itself.
+		GameObject head = new GameObject("Head");
+		head.AddComponent<Head>().isBodyAttached = false;
+		Game.Play("mouse 18 -9");
+		Assert.Equal("(0.71, -0.71, 0.00)", head.transform.forward.ToString());
 	}
 
 	[Fact]
