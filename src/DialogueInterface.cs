@@ -242,6 +242,7 @@ public class DialogueInterface : MonoBehaviour
 	public void ShowNoticeText(string[] noticeText,float time)
 	{
 		HideNoticeText();
+		CancelInvoke("HideNoticeText");
 
 		for(int i=0; i<noticeText.Length; i++)
 		{
