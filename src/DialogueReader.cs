@@ -165,7 +165,7 @@ public class DialogueReader : MonoBehaviour
 	}
 	#endregion /Public functions
 
-	#region Private functionss
+	#region Private functions
 	/// <summary>
 	/// Each frame becomes a parent object holding one text mesh per piece, laid out in rows and
 	/// left hidden.

@@ -12,9 +12,9 @@ public class FlickeringLight : MonoBehaviour
 	public float maxIntensity = 0.5f;
 	#endregion /Public vars
 
-	#region PrivateBrothers
+	#region Private vars
 	float random;
-	#endregion /PrivateBrothers
+	#endregion /Private vars
 
 	#region Unity functions
 	void Start()

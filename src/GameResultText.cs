@@ -127,7 +127,7 @@ public class GameResultText : MonoBehaviour
 	}
 	#endregion /Unity functions
 	
-	#region PrivateFunctions
+	#region Private functions
 	/// <summary>
 	/// Switches on isSwitch only, not on the result chosen.
 	/// </summary>
@@ -140,6 +140,6 @@ public class GameResultText : MonoBehaviour
 		
 		isSwitch = !isSwitch;
 	}
-	#endregion /Functions
+	#endregion /Private functions
 
 }

@@ -76,5 +76,5 @@ public class Head : MonoBehaviour
 		
 		return Mathf.Clamp (angle, min, max);
 	}
-	#endregion /Unity functions
+	#endregion /Public functions
 }
