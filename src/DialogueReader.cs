@@ -196,8 +196,8 @@ public class DialogueReader : MonoBehaviour
 
 					textObject.transform.parent = retObjects[retObjects.Count-1].transform;
 
-					TextMesh text = textObject.GetComponent(typeof(TextMesh)) as TextMesh;
-					MeshRenderer meshRenderer = textObject.GetComponent(typeof(MeshRenderer)) as MeshRenderer;
+					TextMesh text = textObject.GetComponent<TextMesh>();
+					MeshRenderer meshRenderer = textObject.GetComponent<MeshRenderer>();
 					
 					text.font = newFont;
 					text.text = pieceList[j][k].text;

@@ -14,7 +14,7 @@ public class WordList : MonoBehaviour {
     private float movementAmount = 2.9f;
     private float movementSmooth = 0.1f;
     private bool isOpen;
-    private List<WordList.wordEntry> words = new List<WordList.wordEntry>();
+    private List<wordEntry> words = new List<wordEntry>();
     public GameObject wordPrefab;
     private Transform wordsParent;
     private TextMesh foundXClues;
